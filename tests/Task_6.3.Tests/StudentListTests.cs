@@ -14,31 +14,37 @@ namespace Task_6._3.Tests
 			return Path.Combine(Path.GetTempPath(), Guid.NewGuid()+".slf");
 		}
 
-		[Fact]
-		public void SaveThenOpenBringsEveryStudentBackInOrder()
+		static StudentList SaveAndLoad(StudentList list)
 		{
-			var list=new StudentList();
-			list.Add(new Student<DateTime>("Ann", "Smith", 301, "Mathematical Physics", new DateTime(2001, 2, 3)));
-			list.Add(new Student<DateTime>("Bob", "Jones", 309, "General Mathematics", new DateTime(2000, 11, 12)));
 			string file=TempSlf();
 			try
 			{
 				list.Save(file);
 				var loaded=new StudentList();
 				loaded.Load(file);
-				Assert.Equal(2, loaded.Count);
-				for (int i=0; i<2; i++)
-				{
-					Assert.Equal(list[i].first_name, loaded[i].first_name);
-					Assert.Equal(list[i].last_name, loaded[i].last_name);
-					Assert.Equal(list[i].group, loaded[i].group);
-					Assert.Equal(list[i].dept, loaded[i].dept);
-					Assert.Equal(list[i].birth, loaded[i].birth);
-				}
+				return loaded;
 			}
 			finally
 			{
 				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void SaveThenOpenBringsEveryStudentBackInOrder()
+		{
+			var list=new StudentList();
+			list.Add(new Student<DateTime>("Ann", "Smith", 301, "Mathematical Physics", new DateTime(2001, 2, 3)));
+			list.Add(new Student<DateTime>("Bob", "Jones", 309, "General Mathematics", new DateTime(2000, 11, 12)));
+			var loaded=SaveAndLoad(list);
+			Assert.Equal(2, loaded.Count);
+			for (int i=0; i<2; i++)
+			{
+				Assert.Equal(list[i].first_name, loaded[i].first_name);
+				Assert.Equal(list[i].last_name, loaded[i].last_name);
+				Assert.Equal(list[i].group, loaded[i].group);
+				Assert.Equal(list[i].dept, loaded[i].dept);
+				Assert.Equal(list[i].birth, loaded[i].birth);
 			}
 		}
 
@@ -81,23 +87,12 @@ namespace Task_6._3.Tests
 		{
 			var list=new StudentList();
 			list.Add(new Student<DateTime>(new DateTime(2001, 2, 3)));
-			string file=TempSlf();
-			try
+			foreach (var l in new[] {list, SaveAndLoad(list)})
 			{
-				list.Save(file);
-				var loaded=new StudentList();
-				loaded.Load(file);
-				foreach (var l in new[] {list, loaded})
-				{
-					var actions=new List<NotifyCollectionChangedAction>();
-					l.CollectionChanged+=(s, e) => actions.Add(e.Action);
-					l[0].last_name="Brown";
-					Assert.Equal(new[] {NotifyCollectionChangedAction.Reset}, actions);
-				}
-			}
-			finally
-			{
-				File.Delete(file);
+				var actions=new List<NotifyCollectionChangedAction>();
+				l.CollectionChanged+=(s, e) => actions.Add(e.Action);
+				l[0].last_name="Brown";
+				Assert.Equal(new[] {NotifyCollectionChangedAction.Reset}, actions);
 			}
 		}
 
