@@ -88,7 +88,8 @@ namespace Task_6._3
 		}
 		void NotifyPropertyChanged(String s)
 		{
-			Handler(this, new PropertyChangedEventArgs(s));
+			if (Handler!=null)
+				Handler(this, new PropertyChangedEventArgs(s));
 		}
 	}
 	public class SDT: Student<System.DateTime>

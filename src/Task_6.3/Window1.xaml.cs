@@ -114,6 +114,8 @@ namespace Task_6._3
 
 		private void Remove_Click(object sender, RoutedEventArgs e)
 		{
+			if (listBox1.SelectedIndex==-1)
+				return;
 			(BindingSource.Source as StudentList).RemoveAt(listBox1.SelectedIndex);
 			if ((BindingSource.Source as StudentList).Count!=0)
 			{

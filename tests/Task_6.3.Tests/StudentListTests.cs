@@ -108,7 +108,9 @@ namespace Task_6._3.Tests
 			byBirth.Sort((IComparer<Student<DateTime>>)ann);
 			Assert.Equal(new[] {ann, bob}, byBirth);
 			Assert.Equal("Ann   Smith   Mathematical Physics   301   "+new DateTime(2001, 2, 3).ToShortDateString()+"\n", ann.info);
-			Assert.Equal("First Name   Last Name   Mathematical Physics   301   42\n", new Student<int>(42).info);
+			var alone=new Student<int>(42);
+			alone.group=309;
+			Assert.Equal("First Name   Last Name   Mathematical Physics   309   42\n", alone.info);
 		}
 	}
 }
