@@ -84,17 +84,17 @@ namespace Task_6._3
 			System.DateTime b;
 			if (System.DateTime.TryParse(textBox4.Text, out b))
 			{
-				int iii;
-				if (Int32.TryParse(textBox3.Text, out iii))
+				int group;
+				if (Int32.TryParse(textBox3.Text, out group))
 				{
-					var VGR=new ValidateGroupNumber();
-					VGR.Min=301;
-					VGR.Max=328;
-					VGR.Dept=comboBox1.Text;
-					var result=VGR.Validate(iii, System.Globalization.CultureInfo.CurrentCulture);
+					var validator=new ValidateGroupNumber();
+					validator.Min=301;
+					validator.Max=328;
+					validator.Dept=comboBox1.Text;
+					var result=validator.Validate(group, System.Globalization.CultureInfo.CurrentCulture);
 					if (result.IsValid)
 					{
-						(BindingSource.Source as StudentList).Add(new Student<System.DateTime>(textBox1.Text, textBox2.Text, iii, comboBox1.Text, b));				
+						(BindingSource.Source as StudentList).Add(new Student<System.DateTime>(textBox1.Text, textBox2.Text, group, comboBox1.Text, b));				
 					}
 					else
 					{
