@@ -134,7 +134,7 @@ namespace Task_6._3
 		}
 		private void checkBox1_Click(object sender, RoutedEventArgs e)
 		{
-			if (checkBox1.IsChecked.GetValueOrDefault() && checkBox1.IsChecked.HasValue) 
+			if (checkBox1.IsChecked==true) 
 			{
 				listBox1.SelectedIndex=-1;				
 			}
