@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Task_6._3
 {
-	[System.SerializableAttribute()]
+	[Serializable]
 	public class Student<T>: IComparable<Student<T>>, IComparer<Student<T>>, INotifyPropertyChanged where T:IComparable<T>
 	{
 		string[] _names;
