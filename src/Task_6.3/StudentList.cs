@@ -27,19 +27,19 @@ namespace Task_6._3
 		public void Save(string filename)
 		{
 			FileStream fs=File.Create(filename);
-			DataContractSerializer bf=new DataContractSerializer(typeof(List<Student<System.DateTime>>));
+			DataContractSerializer serializer=new DataContractSerializer(typeof(List<Student<System.DateTime>>));
 			List<Student<System.DateTime>> l=new List<Student<System.DateTime>>();
 			foreach (Student<System.DateTime> st in Items) l.Add(st);
-			bf.WriteObject(fs, l);
+			serializer.WriteObject(fs, l);
 			fs.Close();
 		}
 		public void Load(string filename)
 		{
 			this.ClearItems();
 			FileStream fs=File.OpenRead(filename);
-			DataContractSerializer bf=new DataContractSerializer(typeof(List<Student<System.DateTime>>));
+			DataContractSerializer serializer=new DataContractSerializer(typeof(List<Student<System.DateTime>>));
 			try{
-				List<Student<System.DateTime>> l=(List<Student<System.DateTime>>)bf.ReadObject(fs);
+				List<Student<System.DateTime>> l=(List<Student<System.DateTime>>)serializer.ReadObject(fs);
 				foreach (Student<System.DateTime> st in l) Add(st);
 			}
 			catch (SerializationException x){
